@@ -6,7 +6,8 @@ namespace ATV212ParameterManager.Example
 {
     /// <summary>
     /// Joins the bricks as the host does, loads the device model, then acts as a front end through
-    /// the brick's port: MNEMO prints a parameter, MNEMO=VALUE sets it first, GRP#Id lists a group.
+    /// the brick's port: MNEMO prints a parameter, MNEMO=VALUE sets it and applies the constraints
+    /// first, GRP#Id lists a group.
     /// A file argument named as a shipped model file (Topology.xml, DeviceParameters.xml, ...) is
     /// loaded in its place.
     /// </summary>
@@ -47,6 +48,7 @@ namespace ATV212ParameterManager.Example
                 if (mnemoAndValue.Length == 2)
                 {
                     port.SetValue(mnemo, Sender, mnemoAndValue[1]);
+                    brick.ApplyConstraint(Sender, port.GetValue(mnemo));
                 }
 
                 Console.WriteLine(

@@ -48,7 +48,7 @@ namespace ATV212ParameterManager
         /// <summary>
         /// Holds the last F701 value applied to the dependent parameters. While it is empty,
         /// UpdateF701DependentParams may still run; once a conversion succeeds it is set and later
-        /// calls do nothing.
+        /// calls do nothing, until ApplyConstraint clears it for a different F701 value.
         /// </summary>
         private string F701Done = string.Empty;
         /// <summary>
@@ -812,7 +812,24 @@ namespace ATV212ParameterManager
         public void ApplyConstraint(object obj, IAttribute attribute)
         {
             string parentIdString = attribute.Parent.Id;
-            
+
+            // A new F701 value converts the dependents to its unit; the same value again does not.
+            if (parentIdString.Equals("F701") && attribute.Id.Equals("Value") && !attribute.AsHexString().Equals(this.F701Done))
+            {
+                this.F701Done = string.Empty;
+                this.UpdateF701DependentParams(attribute);
+            }
+
+            IParameter param = attribute.Parent as IParameter;
+            if (param != null)
+            {
+                var value = param.GetAttribute("Value");
+                var displayedValue = param.GetAttribute("DisplayedValue");
+                if (value != null && displayedValue != null)
+                {
+                    displayedValue.ChangeFromString(this, this.GetDisplayValueWithDecimal(value.AsString(), param));
+                }
+            }
         }
         
         #endregion

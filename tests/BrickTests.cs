@@ -149,6 +149,34 @@ namespace ATV212ParameterManager.Tests
             Assert.Equal(unit, port.GetAttribute(mnemo + "|ATB#UnitId").AsString());
         }
 
+        [Theory]
+        [InlineData("ACC", "123.4")]
+        [InlineData("F415", "12.3")]
+        [InlineData("FH", "12.34")]
+        public void AppliedValueIsDisplayedWithItsDecimals(string mnemo, string displayed)
+        {
+            ATV212ParameterManagerBrick brick = Load();
+            Port(brick).SetValue(mnemo, Sender, 1234);
+            brick.ApplyConstraint(Sender, Port(brick).GetValue(mnemo));
+
+            Assert.Equal(displayed, Port(brick).GetDisplayValue(mnemo).AsString());
+        }
+
+        [Fact]
+        public void AppliedF701ConvertsTheDependentsOnce()
+        {
+            ATV212ParameterManagerBrick brick = Load();
+            IATV212ParameterManagerPort port = Port(brick);
+            port.SetValue("F701", Sender, 1);
+            brick.ApplyConstraint(Sender, port.GetValue("F701"));
+            brick.ApplyConstraint(Sender, port.GetValue("F701"));
+
+            Assert.Equal("A", port.GetAttribute("tHr|ATB#UnitId").AsString());
+            Assert.Equal(2, port.GetDecimalNb("tHr"));
+            Assert.Equal(new[] { "80", "60", "88" }, new[] { "tHr", "F173", "F185" }.Select(mnemo => port.GetValue(mnemo).AsString()));
+            Assert.Equal(new[] { "8", "80", "88" }, new[] { port.GetMinValue("tHr"), port.GetMaxValue("tHr"), port.GetMaxValue("F185") }.Select(attribute => attribute.AsString()));
+        }
+
         [Fact]
         public void PortReadsAndSetsByMnemonic()
         {
