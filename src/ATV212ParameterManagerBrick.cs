@@ -405,9 +405,9 @@ namespace ATV212ParameterManager
                 if (stringF701.Equals("1"))
                 {
                     double driveRatingDoubleValue = 0;
-                    // Parses with the current culture; if parsing fails, the rating is 0 and so
+                    // Parses with the invariant culture; if parsing fails, the rating is 0 and so
                     // the limit becomes 0.
-                    double.TryParse(this.driveRatingAttrib.AsString(), out driveRatingDoubleValue);
+                    double.TryParse(this.driveRatingAttrib.AsString(), NumberStyles.Any, CultureInfo.InvariantCulture, out driveRatingDoubleValue);
                     if (attribMaxValue.Parent.Id.Equals("F601") || attribMaxValue.Parent.Id.Equals("F185"))
                     {
                         driveRatingDoubleValue *= 11;
@@ -417,7 +417,7 @@ namespace ATV212ParameterManager
                         driveRatingDoubleValue *= 10;
                     }
 
-                    attribMaxValue.ChangeFromString(this, driveRatingDoubleValue.ToString());
+                    attribMaxValue.ChangeFromString(this, driveRatingDoubleValue.ToString(CultureInfo.InvariantCulture));
                 }
                 else if (stringF701.Equals("0"))
                 {
@@ -448,8 +448,8 @@ namespace ATV212ParameterManager
                 else if (stringF701.Equals("1"))
                 {
                     double driveRatingDoubleValue = 0;
-                    double.TryParse(this.driveRatingAttrib.AsString(), out driveRatingDoubleValue);
-                    attribMinValue.ChangeFromString(this, driveRatingDoubleValue.ToString());
+                    double.TryParse(this.driveRatingAttrib.AsString(), NumberStyles.Any, CultureInfo.InvariantCulture, out driveRatingDoubleValue);
+                    attribMinValue.ChangeFromString(this, driveRatingDoubleValue.ToString(CultureInfo.InvariantCulture));
                 }
                 else if (stringF701.Equals("0"))
                 {
@@ -473,22 +473,22 @@ namespace ATV212ParameterManager
                 else if (stringF701.Equals("1"))
                 {
                     double driveRatingDoubleValue = 0;
-                    double.TryParse(driveRatingAttrib.AsString(), out driveRatingDoubleValue);
+                    double.TryParse(driveRatingAttrib.AsString(), NumberStyles.Any, CultureInfo.InvariantCulture, out driveRatingDoubleValue);
 
                     driveRatingDoubleValue *= 10;
                     if (attribFactoryValue.Parent.Id.Equals("F251"))
                     {
                         driveRatingDoubleValue /= 2;
-                        attribFactoryValue.ChangeFromString(this, driveRatingDoubleValue.ToString());
+                        attribFactoryValue.ChangeFromString(this, driveRatingDoubleValue.ToString(CultureInfo.InvariantCulture));
                     }
                     else if (attribFactoryValue.Parent.Id.Equals("F185") || attribFactoryValue.Parent.Id.Equals("F601"))
                     {
                         driveRatingDoubleValue = (driveRatingDoubleValue * 110)/100; //110%
-                        attribFactoryValue.ChangeFromString(this, driveRatingDoubleValue.ToString());
+                        attribFactoryValue.ChangeFromString(this, driveRatingDoubleValue.ToString(CultureInfo.InvariantCulture));
                     }
                     else
                     {
-                        attribFactoryValue.ChangeFromString(this, driveRatingDoubleValue.ToString());
+                        attribFactoryValue.ChangeFromString(this, driveRatingDoubleValue.ToString(CultureInfo.InvariantCulture));
                     }
                 }
                 else if (stringF701.Equals("0"))
@@ -536,12 +536,12 @@ namespace ATV212ParameterManager
             string attribValue = attribute.AsString();
             double percentValue = 0;
 
-            if (double.TryParse(attribValue, out percentValue))
+            if (double.TryParse(attribValue, NumberStyles.Any, CultureInfo.InvariantCulture, out percentValue))
             {
                 double driveRatingValue = 0;
                 double attribMaxValue = 0;
                 double attribFactValue = 0;
-                if (double.TryParse(this.driveRatingAttrib.AsString(), out driveRatingValue))
+                if (double.TryParse(this.driveRatingAttrib.AsString(), NumberStyles.Any, CultureInfo.InvariantCulture, out driveRatingValue))
                 {
                     driveRatingValue *= 10;
                     if (F701Value.Equals("0"))
@@ -551,8 +551,8 @@ namespace ATV212ParameterManager
                         percentValue = ((percentValue * 100)/driveRatingValue);
                         percentValue = Math.Round(percentValue);
 
-                        double.TryParse(maxValue.AsString(), out attribMaxValue);
-                        double.TryParse(factoryValue.AsString(), out attribFactValue);
+                        double.TryParse(maxValue.AsString(), NumberStyles.Any, CultureInfo.InvariantCulture, out attribMaxValue);
+                        double.TryParse(factoryValue.AsString(), NumberStyles.Any, CultureInfo.InvariantCulture, out attribFactValue);
 
                         if (percentValue > attribMaxValue)
                         {
@@ -566,15 +566,15 @@ namespace ATV212ParameterManager
                         percentValue = (percentValue * driveRatingValue)/100;
                         percentValue = Math.Floor(percentValue);
 
-                        double.TryParse(maxValue.AsString(), out attribMaxValue);
-                        double.TryParse(factoryValue.AsString(), out attribFactValue);
+                        double.TryParse(maxValue.AsString(), NumberStyles.Any, CultureInfo.InvariantCulture, out attribMaxValue);
+                        double.TryParse(factoryValue.AsString(), NumberStyles.Any, CultureInfo.InvariantCulture, out attribFactValue);
 
                         if (percentValue > attribMaxValue)
                         {
                             percentValue = attribFactValue;
                         }
                     }
-                    attribute.ChangeFromString(this, percentValue.ToString());
+                    attribute.ChangeFromString(this, percentValue.ToString(CultureInfo.InvariantCulture));
                     // Set only once both the value and the rating have parsed, which stops further
                     // F701 updates.
                     this.F701Done = F701Value;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -175,6 +176,27 @@ namespace ATV212ParameterManager.Tests
             Assert.Equal(2, port.GetDecimalNb("tHr"));
             Assert.Equal(new[] { "80", "60", "88" }, new[] { "tHr", "F173", "F185" }.Select(mnemo => port.GetValue(mnemo).AsString()));
             Assert.Equal(new[] { "8", "80", "88" }, new[] { port.GetMinValue("tHr"), port.GetMaxValue("tHr"), port.GetMaxValue("F185") }.Select(attribute => attribute.AsString()));
+        }
+
+        [Fact]
+        public void AppliedF701ReadsAFractionalRatingInAnyCulture()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                ATV212ParameterManagerBrick brick = Load(">8<", ">7.5<");
+                IATV212ParameterManagerPort port = Port(brick);
+                port.SetValue("F701", Sender, 1);
+                brick.ApplyConstraint(Sender, port.GetValue("F701"));
+
+                Assert.Equal(new[] { "7.5", "75", "82.5" }, new[] { port.GetMinValue("tHr"), port.GetMaxValue("tHr"), port.GetMaxValue("F185") }.Select(attribute => attribute.AsString()));
+                Assert.Equal("75", port.GetValue("tHr").AsString());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
