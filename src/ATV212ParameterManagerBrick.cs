@@ -161,7 +161,7 @@ namespace ATV212ParameterManager
                     IParameter driveIdentification = paramMgrBrick.GetModel("Topology").GetConfiguration("System_Temp").
                         GetSubConfiguration("Drive_Temp").GetParameter("Drive_Identification");
 
-                    this.firmwareVersion = driveIdentification.GetAttribute("Drive_Firmware Version") as IAttribute;
+                    this.firmwareVersion = driveIdentification.GetAttribute("Drive_Firmware Version");
 
                     // The device reference is copied from the topology only once, so an existing
                     // reference is not overwritten by a later load.
@@ -318,8 +318,6 @@ namespace ATV212ParameterManager
                         }
                     }
 
-                    string driveSymbol = string.Format("{0}_Reference", "Drive");
-                    driveIdentification.GetAttribute(driveSymbol);
                     #endregion
                 }
             }
@@ -781,7 +779,7 @@ namespace ATV212ParameterManager
                             {
                                 if (isCon)
                                 {
-                                    display = (dblDisplayVal / Math.Pow(10, (double)num)).ToString("F" + num.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+                                    display = (dblDisplayVal / Math.Pow(10, num)).ToString("F" + num.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                                 }
                             }
                             else if (isCon && num.Equals((short)1))
@@ -790,7 +788,7 @@ namespace ATV212ParameterManager
                                 // A parameter with one decimal that is not in the decimal group is
                                 // divided by 100 but shown with one digit. For example, 1234 gives
                                 // "12.3".
-                                display = (dblDisplayVal / Math.Pow(100, (double)num)).ToString("F" + num.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+                                display = (dblDisplayVal / Math.Pow(100, num)).ToString("F" + num.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                             }
                         }
                     }
