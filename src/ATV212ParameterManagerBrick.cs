@@ -216,28 +216,28 @@ namespace ATV212ParameterManager
                     if (drive_vLvAttrib != null)
                     {
                         var attribvLvFact = this.deviceModel.GetConfiguration("RAM").GetParameter("vLv").GetAttribute("FactoryValue");
-                        var attribFactVLV = this.deviceModel.GetConfiguration("RAM").GetParameter("F171").GetAttribute("FactoryValue");
-                        if (attribvLvFact != null && attribFactVLV != null)
+                        var attribF171Fact = this.deviceModel.GetConfiguration("RAM").GetParameter("F171").GetAttribute("FactoryValue");
+                        if (attribvLvFact != null && attribF171Fact != null)
                         {
                             attribvLvFact.ChangeFromString(this, drive_vLvAttrib.AsString());
-                            attribFactVLV.ChangeFromString(this, drive_vLvAttrib.AsString());
+                            attribF171Fact.ChangeFromString(this, drive_vLvAttrib.AsString());
                         }
 
                         var attribvLvMax = this.deviceModel.GetConfiguration("RAM").GetParameter("vLv").GetAttribute("MaxValue");
-                        var attribMaxVLV = this.deviceModel.GetConfiguration("RAM").GetParameter("F171").GetAttribute("MaxValue");
-                        if (attribvLvMax != null && this.attribDeviceReference != null && attribMaxVLV != null)
+                        var attribF171Max = this.deviceModel.GetConfiguration("RAM").GetParameter("F171").GetAttribute("MaxValue");
+                        if (attribvLvMax != null && this.attribDeviceReference != null && attribF171Max != null)
                         {
                             // The maximum depends on the voltage class code in the reference. A
                             // reference with neither "M3" nor "N4" keeps the model's maximum.
                             if (this.attribDeviceReference.AsString().Contains("M3"))
                             {
                                 attribvLvMax.ChangeFromString(this, "3300");
-                                attribMaxVLV.ChangeFromString(this, "3300");
+                                attribF171Max.ChangeFromString(this, "3300");
                             }
                             else if (this.attribDeviceReference.AsString().Contains("N4"))
                             {
                                 attribvLvMax.ChangeFromString(this, "6600");
-                                attribMaxVLV.ChangeFromString(this, "6600");
+                                attribF171Max.ChangeFromString(this, "6600");
                             }
                         }
                     }
@@ -532,13 +532,13 @@ namespace ATV212ParameterManager
         private void UpdateValuesinAmpsOrPercentage(IAttribute attribute, string F701Value, IAttribute maxValue, IAttribute factoryValue)
         {
             string attribValue = attribute.AsString();
-            double percentValue = 0;
+            double doubleValue = 0;
 
-            if (double.TryParse(attribValue, NumberStyles.Any, CultureInfo.InvariantCulture, out percentValue))
+            if (double.TryParse(attribValue, NumberStyles.Any, CultureInfo.InvariantCulture, out doubleValue))
             {
                 double driveRatingValue = 0;
-                double attribMaxValue = 0;
-                double attribFactValue = 0;
+                double maxDoubleValue = 0;
+                double factoryDoubleValue = 0;
                 if (double.TryParse(this.driveRatingAttrib.AsString(), NumberStyles.Any, CultureInfo.InvariantCulture, out driveRatingValue))
                 {
                     driveRatingValue *= 10;
@@ -546,33 +546,33 @@ namespace ATV212ParameterManager
                     {
                         // Conversion from amps to percent, rounded. For example, with rating 8, a
                         // value of 40 gives 40 × 100 / 80 = 50.
-                        percentValue = ((percentValue * 100)/driveRatingValue);
-                        percentValue = Math.Round(percentValue);
+                        doubleValue = ((doubleValue * 100)/driveRatingValue);
+                        doubleValue = Math.Round(doubleValue);
 
-                        double.TryParse(maxValue.AsString(), NumberStyles.Any, CultureInfo.InvariantCulture, out attribMaxValue);
-                        double.TryParse(factoryValue.AsString(), NumberStyles.Any, CultureInfo.InvariantCulture, out attribFactValue);
+                        double.TryParse(maxValue.AsString(), NumberStyles.Any, CultureInfo.InvariantCulture, out maxDoubleValue);
+                        double.TryParse(factoryValue.AsString(), NumberStyles.Any, CultureInfo.InvariantCulture, out factoryDoubleValue);
 
-                        if (percentValue > attribMaxValue)
+                        if (doubleValue > maxDoubleValue)
                         {
-                            percentValue = attribFactValue;
+                            doubleValue = factoryDoubleValue;
                         }
                     }
                     else if (F701Value.Equals("1"))
                     {
                         // Conversion from percent to amps, floored. For example, with rating 8, a
                         // value of 50 gives 50 × 80 / 100 = 40.
-                        percentValue = (percentValue * driveRatingValue)/100;
-                        percentValue = Math.Floor(percentValue);
+                        doubleValue = (doubleValue * driveRatingValue)/100;
+                        doubleValue = Math.Floor(doubleValue);
 
-                        double.TryParse(maxValue.AsString(), NumberStyles.Any, CultureInfo.InvariantCulture, out attribMaxValue);
-                        double.TryParse(factoryValue.AsString(), NumberStyles.Any, CultureInfo.InvariantCulture, out attribFactValue);
+                        double.TryParse(maxValue.AsString(), NumberStyles.Any, CultureInfo.InvariantCulture, out maxDoubleValue);
+                        double.TryParse(factoryValue.AsString(), NumberStyles.Any, CultureInfo.InvariantCulture, out factoryDoubleValue);
 
-                        if (percentValue > attribMaxValue)
+                        if (doubleValue > maxDoubleValue)
                         {
-                            percentValue = attribFactValue;
+                            doubleValue = factoryDoubleValue;
                         }
                     }
-                    attribute.ChangeFromString(this, percentValue.ToString(CultureInfo.InvariantCulture));
+                    attribute.ChangeFromString(this, doubleValue.ToString(CultureInfo.InvariantCulture));
                     // Set only once both the value and the rating have parsed, which stops further
                     // F701 updates.
                     this.F701Done = F701Value;
@@ -772,17 +772,17 @@ namespace ATV212ParameterManager
                         if (num != 0)
                         {
                             double dblDisplayVal = 0;
-                            bool isCon = double.TryParse(display, NumberStyles.Any, CultureInfo.InvariantCulture, out dblDisplayVal);
+                            bool isParsed = double.TryParse(display, NumberStyles.Any, CultureInfo.InvariantCulture, out dblDisplayVal);
                             // Decimal-based parameters, or any with more than one decimal, are
                             // divided by 10^n. For example, 1234 with n = 2 gives "12.34".
                             if (this.decimalParameters.Contains(param.Id) || num > 1)
                             {
-                                if (isCon)
+                                if (isParsed)
                                 {
                                     display = (dblDisplayVal / Math.Pow(10, num)).ToString("F" + num.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                                 }
                             }
-                            else if (isCon && num.Equals((short)1))
+                            else if (isParsed && num.Equals((short)1))
                             {
 
                                 // A parameter with one decimal that is not in the decimal group is
